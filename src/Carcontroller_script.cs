@@ -174,7 +174,7 @@ public class Carcontroller_script : MonoBehaviour {
 		    	enemy2.SetActive(false);
 		    } 
 		    
-		    if(enemy2_checkPoint>enemy1_checkPoint && val2>val1 ) {
+		    if(enemy2_checkPoint>enemy1_checkPoint && val1>val2 ) {
 		        enemy1.SetActive(false);
 		    } 
        
@@ -190,7 +190,7 @@ public class Carcontroller_script : MonoBehaviour {
 		    		enemy2.SetActive(false);
 		    } 
 		    
-		    if(enemy2_checkPoint>enemy1_checkPoint && val2_1>val1_1 ) {
+		    if(enemy2_checkPoint>enemy1_checkPoint && val1_1>val2_1 ) {
 		       	 enemy1.SetActive(false);
 		    } 
 		    }

@@ -36,7 +36,7 @@ public class MoreGames_Controller  : MonoBehaviour
 		GUI.skin =skin;
 		if(GUI.Button(new Rect (500,20,460,82),"Back"))
 		{
-			Application.LoadLevel("MainMenuScene");
+			Application.LoadLevel("mainMenuScene");
 		}
 		
 		GUI.matrix =  (Matrix4x4)svMat;

@@ -57,6 +57,7 @@ public class GarageController_Script : MonoBehaviour
 		startUpSoundController =(StartUpSoundController_Script) FindObjectOfType (typeof(StartUpSoundController_Script));
 
 		isNotDisableFunction = false;
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	
 	}
 	

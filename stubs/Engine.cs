@@ -84,7 +84,7 @@ namespace UnityEngine {
 		}
 
 		public static void DrawGizmos () {
-			foreach (MonoBehaviour s in Scripts(true))
+			foreach (MonoBehaviour s in Scripts(true).Concat(Scripts(false)))
 				Call(s, "OnDrawGizmos");
 		}
 
