@@ -51,7 +51,7 @@ public static class Host {
 					Console.WriteLine("  " + item);
 				break;
 			case "show":
-				Show(Find(w[1]));
+				Show(Engine.objects.Find(go => go.name == w[1]) ?? Find(w[1]));
 				break;
 			case "gizmos":
 				Engine.DrawGizmos();

@@ -22,8 +22,9 @@ namespace UnityEngine {
 		public static HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
 		public static Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static bool quit;
+		/// <summary>The loaded objects, active or not.</summary>
+		public static List<GameObject> objects = new List<GameObject>();
 
-		internal static List<GameObject> objects = new List<GameObject>();
 		internal static string pendingLevel;
 		static List<Routine> routines = new List<Routine>();
 		static HashSet<string> logged = new HashSet<string>();
