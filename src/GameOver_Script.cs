@@ -69,7 +69,7 @@ using System;
 	   	  		MainMenuController_Script.isFromScene = false;
 	   	  	}
        		
-       		Application.LoadLevel("startupScene");
+       		Application.LoadLevel("mainMenuScene");
        	}
       
       GUI.matrix = svMat; // restore

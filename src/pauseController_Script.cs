@@ -103,7 +103,7 @@ public class PauseController_Script : MonoBehaviour
 				startUpSoundController.SendMessage("playButtonSound");
 				Time.timeScale=1;
 				Carcontroller_script.disableControls=false;
-				Application.LoadLevel("startupScene");
+				Application.LoadLevel("mainMenuScene");
 				called_mainMenu=false;
 				paused=false;
 			}

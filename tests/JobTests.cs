@@ -158,8 +158,9 @@ public class JobTests : Play {
 		Assert.False(PauseController_Script.paused);
 		Run("key Escape", "wait 0.1", "click 500 380");
 		Assert.Equal(2, Count("Scene Scene loaded"));
-		Run("key Escape", "wait 0.1", "click 500 480");
-		Assert.Equal("startupScene", Level);
+		Run("key Escape", "wait 0.1", "click 500 480", "wait 0.1");
+		Assert.Equal("mainMenuScene", Level);
+		Assert.Equal(1, SoundControllers);
 		Assert.Equal(1, Time.timeScale);
 	}
 
@@ -173,8 +174,9 @@ public class JobTests : Play {
 		Run("click 500 280");
 		Assert.Equal("Scene", Level);
 		Engine.Load("GameOverController");
-		Run("wait 0.1", "click 500 480");
-		Assert.Equal("startupScene", Level);
+		Run("wait 0.1", "click 500 480", "wait 0.1");
+		Assert.Equal("mainMenuScene", Level);
+		Assert.Equal(1, SoundControllers);
 	}
 
 	[Fact]

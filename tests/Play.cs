@@ -45,6 +45,10 @@ public abstract class Play {
 		get { return (StartUpSoundController_Script)Object.FindObjectOfType(typeof(StartUpSoundController_Script)); }
 	}
 
+	protected static int SoundControllers {
+		get { return Engine.objects.Count(go => go.GetComponent<StartUpSoundController_Script>() != null); }
+	}
+
 	protected static T Find<T> (string name) {
 		return GameObject.Find(name).GetComponent<T>();
 	}

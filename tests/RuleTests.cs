@@ -34,9 +34,14 @@ public class RuleTests : Play {
 	}
 
 	[Fact]
-	public void TheEnemyBehindIsHiddenWhenBothAreOnLapOne () {
+	public void TheEnemyBehindIsHiddenWhenBothAreOnLapOneOrLapTwo () {
 		Race();
 		Run("touch 2 enemy1", "touch 3 enemy2", "touch finishLine enemy1", "touch finishLine enemy2", "wait 0.1");
+		Assert.False(Find<Carcontroller_script>("RaceController").enemy1.activeSelf);
+		Assert.NotNull(GameObject.Find("enemy2"));
+		Run("click 950 200", "wait 0.1", "click 500 380", "wait 0.1");
+		Run("touch 2 enemy1", "touch 3 enemy2", "touch finishLine enemy1", "touch finishLine enemy1",
+			"touch finishLine enemy2", "touch finishLine enemy2", "wait 0.1");
 		Assert.False(Find<Carcontroller_script>("RaceController").enemy1.activeSelf);
 		Assert.NotNull(GameObject.Find("enemy2"));
 	}
