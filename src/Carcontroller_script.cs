@@ -253,8 +253,8 @@ public class Carcontroller_script : MonoBehaviour {
    		
       // Rects use a 1024x768 layout scaled to the screen; at 2048x1536 the race button at (855,
       // 576) lands at (1710, 1152).
-      scale.x = (float)Screen.width / originalWidth; // calculate hor scale
-      scale.y = (float)Screen.height / originalHeight; // calculate vert scale
+      scale.x = Screen.width / originalWidth; // calculate hor scale
+      scale.y = Screen.height / originalHeight; // calculate vert scale
       scale.z = 1;
       // store the original matrix
       var svMat = GUI.matrix; // save current matrix

@@ -40,8 +40,8 @@ using System;
         	
         	
         	
-      scale.x = (float)Screen.width / originalWidth; // calculate hor scale
-      scale.y = (float)Screen.height / originalHeight; // calculate vert scale
+      scale.x = Screen.width / originalWidth; // calculate hor scale
+      scale.y = Screen.height / originalHeight; // calculate vert scale
       scale.z = 1;
       
       // store the original matrix

@@ -6,7 +6,7 @@ public class MoreGames_Controller  : MonoBehaviour
 	private float originalHeight = 768;	
 	private Vector3 scale;
 	private GUISkin skin;
-	private object svMat;
+	private Matrix4x4 svMat;
 	
 	public GUIStyle BackButtonStyle;
 	
@@ -39,7 +39,7 @@ public class MoreGames_Controller  : MonoBehaviour
 			Application.LoadLevel("mainMenuScene");
 		}
 		
-		GUI.matrix =  (Matrix4x4)svMat;
+		GUI.matrix =  svMat;
 	
 	}
 }

@@ -15,8 +15,8 @@ public class SortingGO_Script : MonoBehaviour
 			for (int j = i+1 ; j < arrToSort.Length; j++)
 			{
 				
-				if(UnityBuiltins.parseInt(((GameObject)arrToSort[i].gameObject).name.ToString())
-				   >  UnityBuiltins.parseInt(((GameObject)arrToSort[j].gameObject).name.ToString()))
+				if(UnityBuiltins.parseInt(arrToSort[i].name)
+				   >  UnityBuiltins.parseInt(arrToSort[j].name))
 				{
 					
 					GameObject tempCheckPoint= arrToSort[i];
