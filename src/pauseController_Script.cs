@@ -47,7 +47,6 @@ public class PauseController_Script : MonoBehaviour
 	
 	void OnGUI()
 	{
-		bool bollAd=true;
 		scale.x = Screen.width/originalWidth;
 		scale.y = Screen.height/originalHeight;
 		scale.z = 1;
@@ -58,7 +57,7 @@ public class PauseController_Script : MonoBehaviour
 		GUI.skin.button.fontSize=20;
 		if(paused)
 		{
-			if(boolAD==bollAd)
+			if(boolAD)
 			{
 				HZInterstitialAd.show(string.Empty);
 				boolAD = false;
