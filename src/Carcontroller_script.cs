@@ -184,13 +184,13 @@ public class Carcontroller_script : MonoBehaviour {
         }
         else 
         	if(enemy2_lapCount==2 && enemy1_lapCount==2) {
-	      		var val1_1 = (int)positionArray[1];
-	      		var val2_1 = (int)positionArray[0];
-		     if(enemy1_checkPoint>enemy2_checkPoint && val1_1>val2_1) {
+	      		var val1 = (int)positionArray[1];
+	      		var val2 = (int)positionArray[0];
+		     if(enemy1_checkPoint>enemy2_checkPoint && val1>val2) {
 		    		enemy2.SetActive(false);
 		    } 
 		    
-		    if(enemy2_checkPoint>enemy1_checkPoint && val1_1>val2_1 ) {
+		    if(enemy2_checkPoint>enemy1_checkPoint && val1>val2 ) {
 		       	 enemy1.SetActive(false);
 		    } 
 		    }

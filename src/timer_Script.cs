@@ -80,10 +80,10 @@ public class Timer_Script : MonoBehaviour {
 		
 		
 		int minutesElapsed = (int)(guiTime / 60 );
-		int secondsElapesed = (int)(guiTime % 60 );
+		int secondsElapsed = (int)(guiTime % 60 );
 		int fractionSecondsElapsed = (int)((guiTime *100)%100);
 		
-		textTime = string.Format("{0:00}:{1:00}:{2:00}",minutesElapsed,secondsElapesed,fractionSecondsElapsed);
+		textTime = string.Format("{0:00}:{1:00}:{2:00}",minutesElapsed,secondsElapsed,fractionSecondsElapsed);
 		
 		
 		displaySeconds  = (int)( countDown % 60 );
